@@ -1,0 +1,72 @@
+using FenbeRio.Model;
+using System;
+using System.Data.SqlClient;
+using System.Text;
+using System.Windows.Forms;
+
+namespace FenbeRio.Util
+{
+    public class NewSqlUtil
+    {
+        /// <summary>
+        /// Opens a connection with the given credentials and fills the combo with the databases the
+        /// login can access, leaving out the system databases. The combo is cleared on both
+        /// outcomes. The connection is returned still open, even when Open failed, and disposing it
+        /// is left to the caller.
+        /// </summary>
+        public Tuple<bool, SqlConnection> EnumDatabases(ComboBox databaseCombo, BdModel dadoConexaoModel)
+        {
+            var builder = new SqlConnectionStringBuilder
+            {
+                ApplicationName = "FenbeRio",
+                DataSource = dadoConexaoModel.Servidor,
+                IntegratedSecurity = dadoConexaoModel.AutenticacaoWindows,
+                UserID = dadoConexaoModel.Usuario,
+                Password = dadoConexaoModel.Senha,
+            };
+            var cnn = new SqlConnection(builder.ConnectionString);
+            try
+            {
+                cnn.Open();
+            }
+            catch (Exception)
+            {
+
+                databaseCombo.Items.Clear();
+                return Tuple.Create<bool, SqlConnection>(false,cnn)  ;
+            }
+            databaseCombo.Items.Clear();
+
+            using (var cmd = cnn.CreateCommand())
+            {
+                cmd.CommandType = System.Data.CommandType.StoredProcedure;
+                // sp_MShasdbaccess lists only databases the current login can use. Column 0 is the
+                // database name.
+                cmd.CommandText = "master.dbo.sp_MShasdbaccess";
+                using (var rdr = cmd.ExecuteReader())
+                {
+                    while (rdr.Read())
+                    {
+                        // An empty trim set removes trailing whitespace.
+                        string str = rdr.GetString(0).TrimEnd(new char[0]);
+                        switch (str)
+                        {
+                            case "master":
+                            case "tempdb":
+                            case "model":
+                            case "msdb":
+                            case "pubs":
+                                break;
+
+                            default:
+                                databaseCombo.Items.Add(str);
+                                break;
+                        }
+                    }
+                }
+            }
+            return Tuple.Create<bool, SqlConnection>(true, cnn); ;
+        }
+    }
+
+}
