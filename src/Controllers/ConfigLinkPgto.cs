@@ -130,7 +130,7 @@ namespace FenbeRio.Controllers
 
 
             string appPathDLL = System.Reflection.Assembly.GetExecutingAssembly().Location;
-            string appPath = appPathDLL.Substring(0, appPathDLL.LastIndexOf('\\'));
+            string appPath = appPathDLL.Substring(0, appPathDLL.LastIndexOf(System.IO.Path.DirectorySeparatorChar));
             string appSettingsFile = appPath + "\\\\LINKPAGAMENTO.csv";
 
 

@@ -20,9 +20,9 @@ namespace FenbeRio.Controllers
         {
             List<string[]> x = new List<string[]>();
 
-            // The folder is the assembly path cut at its last backslash, and only its top level is
+            // The folder is the assembly path cut at its last directory separator, and only its top level is
             // searched.
-            var excelSheets = Directory.GetFiles(System.Reflection.Assembly.GetExecutingAssembly().Location.Substring(0, System.Reflection.Assembly.GetExecutingAssembly().Location.LastIndexOf('\\')), "*.*", SearchOption.TopDirectoryOnly);
+            var excelSheets = Directory.GetFiles(System.Reflection.Assembly.GetExecutingAssembly().Location.Substring(0, System.Reflection.Assembly.GetExecutingAssembly().Location.LastIndexOf(System.IO.Path.DirectorySeparatorChar)), "*.*", SearchOption.TopDirectoryOnly);
             // Only the casings .csv, .Csv and .CSV match, and at most one file is ever read.
             var newsestExcel = from e in excelSheets where e.Contains("QRLINX") && (e.EndsWith(".csv") || e.EndsWith(".Csv") || e.EndsWith(".CSV")) orderby e select e;
 
@@ -57,7 +57,7 @@ namespace FenbeRio.Controllers
         {
             List<string[]> x = new List<string[]>();
 
-            var excelSheets = Directory.GetFiles(System.Reflection.Assembly.GetExecutingAssembly().Location.Substring(0, System.Reflection.Assembly.GetExecutingAssembly().Location.LastIndexOf('\\')), "*.*", SearchOption.TopDirectoryOnly);
+            var excelSheets = Directory.GetFiles(System.Reflection.Assembly.GetExecutingAssembly().Location.Substring(0, System.Reflection.Assembly.GetExecutingAssembly().Location.LastIndexOf(System.IO.Path.DirectorySeparatorChar)), "*.*", SearchOption.TopDirectoryOnly);
             var newsestExcel = from e in excelSheets where e.Contains("LINKPAGAMENTO") && (e.EndsWith(".csv") || e.EndsWith(".Csv") || e.EndsWith(".CSV")) orderby e select e;
 
             if (!newsestExcel.Any())
@@ -88,7 +88,7 @@ namespace FenbeRio.Controllers
         {
             List<string[]> x = new List<string[]>();
 
-            var excelSheets = Directory.GetFiles(System.Reflection.Assembly.GetExecutingAssembly().Location.Substring(0, System.Reflection.Assembly.GetExecutingAssembly().Location.LastIndexOf('\\')), "*.*", SearchOption.TopDirectoryOnly);
+            var excelSheets = Directory.GetFiles(System.Reflection.Assembly.GetExecutingAssembly().Location.Substring(0, System.Reflection.Assembly.GetExecutingAssembly().Location.LastIndexOf(System.IO.Path.DirectorySeparatorChar)), "*.*", SearchOption.TopDirectoryOnly);
             var newsestExcel = from e in excelSheets where e.Contains("DTEF") && (e.EndsWith(".csv") || e.EndsWith(".Csv") || e.EndsWith(".CSV")) orderby e select e;
 
             if (!newsestExcel.Any())

@@ -33,9 +33,8 @@ namespace FenbeRio.Util
         {
 
             string appPathDLL = System.Reflection.Assembly.GetExecutingAssembly().Location;
-            // Cuts the path at the last backslash to keep the folder only. Running from a path
-            // with no backslash would make Substring throw before the try block is reached.
-            string appPath = appPathDLL.Substring(0, appPathDLL.LastIndexOf('\\'));
+            // Cuts the path at the last directory separator to keep the folder only.
+            string appPath = appPathDLL.Substring(0, appPathDLL.LastIndexOf(System.IO.Path.DirectorySeparatorChar));
             string appLogFile = appPath + "\\\\FenbeRio_" + DateTime.Now.ToString("yyyyMMdd") + ".txt";
 
             try

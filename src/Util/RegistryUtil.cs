@@ -239,21 +239,21 @@ namespace FenbeRio.Util
             string sCodigoFilial = "";
             switch (iProduto)
             {
-                case (int)ProdutosBeltaro.LINXPOS: //BeltaroPOS
+                case (int)ProdutosBeltaro.BeltaroPOS: //BeltaroPOS
                     using (RegistryKey key = Registry.CurrentUser.CreateSubKey(string.Format(@"Software\Beltaro Sistemas\BeltaroPOS","")))
                     {
                         if (key != null)
                             sCodigoFilial = Registry.GetValue(@"HKEY_CURRENT_USER\Software\Beltaro Sistemas\BeltaroPOS", "Código da loja", "").ToString();
                     }
                     break;
-                case (int)ProdutosBeltaro.LINXPOWS://Beltaro POWS
+                case (int)ProdutosBeltaro.BeltaroPOWS://Beltaro POWS
                     using (RegistryKey key = Registry.CurrentUser.CreateSubKey(string.Format(@"Software\Beltaro Sistemas\BeltaroPOWS", "")))
                     {
                         if (key != null)
                             sCodigoFilial = Registry.GetValue(@"HKEY_CURRENT_USER\Software\Beltaro Sistemas\BeltaroPOWS", "Código da loja", "").ToString();
                     }
                     break;
-                case (int)ProdutosBeltaro.LINXPOSBRAVO://BeltaroPOS-e
+                case (int)ProdutosBeltaro.BeltaroPOSe://BeltaroPOS-e
                     using (RegistryKey key = Registry.CurrentUser.CreateSubKey(string.Format(@"Software\Beltaro Sistemas\BeltaroPOS-e", "")))
                     {
                         if (key != null)
