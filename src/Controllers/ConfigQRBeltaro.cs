@@ -85,7 +85,7 @@ namespace FenbeRio.Controllers
                             {
                                 // Otherwise only terminals whose value contains column 1 are kept.
                                 if (TerminalsCNPJ[i].Contains(x[contrador][1]))
-                                    Parametros.Add(_CodEmp + "-" + x[contrador][0] + "-" + x[i + 1][1] + "-" + x[contrador][2]);
+                                    Parametros.Add(_CodEmp + "-" + x[contrador][0] + "-" + x[contrador][1] + "-" + x[contrador][2]);
                             }
                         }
                     }
