@@ -1,9 +1,9 @@
 /*
  * Turns the QR payment CSV into settings for each branch and terminal. ValidaCsvQrBeltaro previews
- * the first data row as dash-joined strings. HabilitaQrBeltaro walks every data row and, for each
- * branch that row resolves to, creates and then updates each parameter definition loaded from the
- * database. Both skip row 0, and both take the store code from the registry unless appName equals
- * the literal they test.
+ * the first data row that resolves to a branch as dash-joined strings. HabilitaQrBeltaro walks
+ * every data row and, for each branch that row resolves to, creates and then updates each parameter
+ * definition loaded from the database. Both skip row 0, and both take the store code from the
+ * registry unless appName equals the literal they test.
  */
 using System;
 using System.Collections.Generic;
@@ -25,8 +25,8 @@ namespace FenbeRio.Controllers
         #endregion
         #region Methods
         /// <summary>
-        /// Only row 1 feeds the result, because the loop breaks after processing it; a file with a
-        /// single line breaks on the first pass and gives an empty list.
+        /// Only the first data row that resolves to a branch feeds the result, because the loop
+        /// breaks after processing it; a file with a single line gives an empty list.
         /// </summary>
         public List<string> ValidaCsvQrBeltaro(string produto, string connectionString)
         {
@@ -58,7 +58,7 @@ namespace FenbeRio.Controllers
                     }
 
                     //Código da Filial
-                    var filiasList = app.ObterCodigoFilial(x[1][0], connectionString, _CodEmp);
+                    var filiasList = app.ObterCodigoFilial(x[contrador][0], connectionString, _CodEmp);
 
                     if (filiasList.Count == 0)
                         continue;
@@ -172,7 +172,7 @@ namespace FenbeRio.Controllers
                                 {
                                     #region Cria as configurações caso inexistente
                                     sqlCmd = "";
-                                    sqlCmd = connBanco.GetStrSQLParameter("LINXPOS", _CodFilial, config.Terminal ? x[contrador][1] : "", config.Parametro);
+                                    sqlCmd = connBanco.GetStrSQLParameter(appName, _CodFilial, config.Terminal ? x[contrador][1] : "", config.Parametro);
 
                                     DataTable dtTable = connBanco.SelectQuery(connectionString, sqlCmd);
                                     // Inserts only when the lookup finds no row, so rerunning does

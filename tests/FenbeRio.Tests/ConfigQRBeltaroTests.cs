@@ -37,9 +37,9 @@ namespace FenbeRio.Tests
         }
 
         [Fact]
-        public void Validar_mostra_o_terminal_da_linha_que_o_escolhe()
+        public void Validar_mostra_a_primeira_linha_com_filial_e_o_seu_terminal()
         {
-            SqlServerStandIn.EscreverCsv("QRLINX.csv", "CNPJ;TERMINAL;DESCRICAO", "11111111000191;02;Caixa 2");
+            SqlServerStandIn.EscreverCsv("QRLINX.csv", "CNPJ;TERMINAL;DESCRICAO", "99999999000199;01;Outra loja", "11111111000191;02;Caixa 2");
 
             Assert.Equal(new[] { "001-11111111000191-02-Caixa 2" }, qr.ValidaCsvQrBeltaro("BeltaroERP", banco.ConnectionString));
         }
