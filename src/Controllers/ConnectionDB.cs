@@ -1254,7 +1254,7 @@ namespace FenbeRio.Controllers
 
                 ListaParam.Add(new ListaParametros()
                 {
-                    ExcelColumn = 6,
+                    ExcelColumn = 14,
                     Parametro = "LINXPAY_URL_SHOPPING",
                     ValorPadrao = "",
                     ScriptInsert = "INSERT INTO PARAMETROS " +

@@ -58,7 +58,8 @@ namespace FenbeRio.Tests
                         Assert.Equal(16, valores.Count);
                         Assert.Equal("loja@fenberio.example", valores["LINXPAY_EMAIL"]);
                         Assert.Equal(porta.ToString(), valores["LINXPAY_EMAIL_PORTA"]);
-                        Assert.Equal("https://loja.example/pagar", valores["LINXPAY_URL_SHOPPING"]);
+                        Assert.Equal("https://loja.example/pagar", valores["LINXPAY_URL_PAYMENT"]);
+                        Assert.Equal("", valores["LINXPAY_URL_SHOPPING"]);
                         Assert.Equal("segredo", valores["LINXPAY_SENHA"]);
                         Assert.Equal("https://gateway.payments.example/", valores["LINXPAY_URL"]);
                         Assert.Equal(".T.", valores["LINXPAY_HABILITA"]);
