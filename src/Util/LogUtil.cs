@@ -44,11 +44,12 @@ namespace FenbeRio.Util
                     CreateLogFile(appLogFile);
                 }
 
-                System.IO.StreamWriter sw = new System.IO.StreamWriter(appLogFile, true, System.Text.Encoding.UTF8);
-                // The invariant culture keeps the timestamp format the same whatever the machine's
-                // regional settings.
-                sw.WriteLine(DateTime.Now.ToString(System.Globalization.CultureInfo.InvariantCulture) + " " + text + Environment.NewLine);
-                sw.Close();
+                using (System.IO.StreamWriter sw = new System.IO.StreamWriter(appLogFile, true, System.Text.Encoding.UTF8))
+                {
+                    // The invariant culture keeps the timestamp format the same whatever the
+                    // machine's regional settings.
+                    sw.WriteLine(DateTime.Now.ToString(System.Globalization.CultureInfo.InvariantCulture) + " " + text + Environment.NewLine);
+                }
 
             }
 
@@ -63,10 +64,11 @@ namespace FenbeRio.Util
                         CreateLogFile(appLogFile);
                     }
 
-                    System.IO.StreamWriter sw = new System.IO.StreamWriter(appLogFile, true, System.Text.Encoding.UTF8);
-                    sw.WriteLine(DateTime.Now.ToString(System.Globalization.CultureInfo.InvariantCulture) + " " + ex.Message + Environment.NewLine);
-                    sw.WriteLine(DateTime.Now.ToString(System.Globalization.CultureInfo.InvariantCulture) + " " + text + Environment.NewLine);
-                    sw.Close();
+                    using (System.IO.StreamWriter sw = new System.IO.StreamWriter(appLogFile, true, System.Text.Encoding.UTF8))
+                    {
+                        sw.WriteLine(DateTime.Now.ToString(System.Globalization.CultureInfo.InvariantCulture) + " " + ex.Message + Environment.NewLine);
+                        sw.WriteLine(DateTime.Now.ToString(System.Globalization.CultureInfo.InvariantCulture) + " " + text + Environment.NewLine);
+                    }
                 }
                 catch
                 {

@@ -12,7 +12,7 @@ namespace FenbeRio.Util
         /// Opens a connection with the given credentials and fills the combo with the databases the
         /// login can access, leaving out the system databases. The combo is cleared on both
         /// outcomes. The connection is returned still open, even when Open failed, and disposing it
-        /// is left to the caller.
+        /// is left to the caller; if the listing itself throws, it is disposed and the error rethrown.
         /// </summary>
         public Tuple<bool, SqlConnection> EnumDatabases(ComboBox databaseCombo, BdModel dadoConexaoModel)
         {
@@ -37,33 +37,42 @@ namespace FenbeRio.Util
             }
             databaseCombo.Items.Clear();
 
-            using (var cmd = cnn.CreateCommand())
+            try
             {
-                cmd.CommandType = System.Data.CommandType.StoredProcedure;
-                // sp_MShasdbaccess lists only databases the current login can use. Column 0 is the
-                // database name.
-                cmd.CommandText = "master.dbo.sp_MShasdbaccess";
-                using (var rdr = cmd.ExecuteReader())
+                using (var cmd = cnn.CreateCommand())
                 {
-                    while (rdr.Read())
+                    cmd.CommandType = System.Data.CommandType.StoredProcedure;
+                    // sp_MShasdbaccess lists only databases the current login can use. Column 0 is the
+                    // database name.
+                    cmd.CommandText = "master.dbo.sp_MShasdbaccess";
+                    using (var rdr = cmd.ExecuteReader())
                     {
-                        // An empty trim set removes trailing whitespace.
-                        string str = rdr.GetString(0).TrimEnd(new char[0]);
-                        switch (str)
+                        while (rdr.Read())
                         {
-                            case "master":
-                            case "tempdb":
-                            case "model":
-                            case "msdb":
-                            case "pubs":
-                                break;
+                            // An empty trim set removes trailing whitespace.
+                            string str = rdr.GetString(0).TrimEnd(new char[0]);
+                            switch (str)
+                            {
+                                case "master":
+                                case "tempdb":
+                                case "model":
+                                case "msdb":
+                                case "pubs":
+                                    break;
 
-                            default:
-                                databaseCombo.Items.Add(str);
-                                break;
+                                default:
+                                    databaseCombo.Items.Add(str);
+                                    break;
+                            }
                         }
                     }
                 }
+            }
+            catch
+            {
+                // A failed listing releases the connection here, since none is returned.
+                cnn.Dispose();
+                throw;
             }
             return Tuple.Create<bool, SqlConnection>(true, cnn); ;
         }
