@@ -40,7 +40,7 @@ namespace FenbeRio
             produto = (ProdutosBeltaro)cmbProduto.SelectedItem;
             string pdv = RegistryUtil.CapturaPDV(produto);
             lblProdutoEncontrado.Text = pdv == "" ? "Produto não encontrado neste computador." : "Produto encontrado: " + pdv;
-            lblCodigoLoja.Text = "Código da loja: " + RegistryUtil.ObtemCodigoFiial(produto);
+            lblCodigoLoja.Text = "Código da loja: " + RegistryUtil.ObtemCodigoFilial(produto);
             appName = produto == ProdutosBeltaro.BeltaroERP ? produto.ToString() : pdv;
             LogUtil.LogWriter(lblProdutoEncontrado.Text + " " + lblCodigoLoja.Text);
         }

@@ -149,17 +149,17 @@ namespace FenbeRio.Util
         }
 
         /// <summary>
-        /// Maps the product's numeric value (0 to 3) to the name of the POS found for the current
-        /// user, or "" when none is found. CreateSubKey creates the probed keys as a side effect,
-        /// so for values 1 and 3 the key always exists and the name is always returned. For 0 and
-        /// 2, the store-code value on the parent key must also be present.
+        /// Maps the product to the name of the POS found for the current user, or "" when none is
+        /// found. CreateSubKey creates the probed keys as a side effect, so for BeltaroERP and
+        /// BeltaroPOSe the key always exists and the name is always returned. For BeltaroPOS and
+        /// BeltaroPOWS, the store-code value on the parent key must also be present.
         /// </summary>
         public static string CapturaPDV(ProdutosBeltaro produto)
         {
             string resultado = ""; 
-            switch ((int)produto)
+            switch (produto)
             {
-                case 0:
+                case ProdutosBeltaro.BeltaroPOS:
                     // resultado is still "" at this point, so this check always passes.
                     if (resultado.Length == 0)
                     {
@@ -176,7 +176,7 @@ namespace FenbeRio.Util
                        
                     }
                     break;
-                case 1:
+                case ProdutosBeltaro.BeltaroERP:
                     if (resultado.Length == 0)
                     {
                         using (RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Software\Beltaro Sistemas\Visual Beltaro\8.1"))
@@ -190,7 +190,7 @@ namespace FenbeRio.Util
                     }
                     break;
 
-                case 2:
+                case ProdutosBeltaro.BeltaroPOWS:
                     if (resultado.Length == 0)
                     {
                         using (RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Software\Beltaro Sistemas\BeltaroPOWS\Código da loja"))
@@ -206,7 +206,7 @@ namespace FenbeRio.Util
                         }
                     }
                     break;
-                case 3:
+                case ProdutosBeltaro.BeltaroPOSe:
                     if (resultado.Length == 0)
                     {
                         using (RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Software\Beltaro Sistemas\BeltaroPOS-e"))
@@ -233,28 +233,27 @@ namespace FenbeRio.Util
         /// product. Creating the key first ensures it exists, and the "" default covers a missing
         /// value.
         /// </summary>
-        public static string ObtemCodigoFiial(ProdutosBeltaro produto)
+        public static string ObtemCodigoFilial(ProdutosBeltaro produto)
         {
-            int iProduto = (int)produto;
             string sCodigoFilial = "";
-            switch (iProduto)
+            switch (produto)
             {
-                case (int)ProdutosBeltaro.BeltaroPOS: //BeltaroPOS
-                    using (RegistryKey key = Registry.CurrentUser.CreateSubKey(string.Format(@"Software\Beltaro Sistemas\BeltaroPOS","")))
+                case ProdutosBeltaro.BeltaroPOS:
+                    using (RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Software\Beltaro Sistemas\BeltaroPOS"))
                     {
                         if (key != null)
                             sCodigoFilial = Registry.GetValue(@"HKEY_CURRENT_USER\Software\Beltaro Sistemas\BeltaroPOS", "Código da loja", "").ToString();
                     }
                     break;
-                case (int)ProdutosBeltaro.BeltaroPOWS://Beltaro POWS
-                    using (RegistryKey key = Registry.CurrentUser.CreateSubKey(string.Format(@"Software\Beltaro Sistemas\BeltaroPOWS", "")))
+                case ProdutosBeltaro.BeltaroPOWS:
+                    using (RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Software\Beltaro Sistemas\BeltaroPOWS"))
                     {
                         if (key != null)
                             sCodigoFilial = Registry.GetValue(@"HKEY_CURRENT_USER\Software\Beltaro Sistemas\BeltaroPOWS", "Código da loja", "").ToString();
                     }
                     break;
-                case (int)ProdutosBeltaro.BeltaroPOSe://BeltaroPOS-e
-                    using (RegistryKey key = Registry.CurrentUser.CreateSubKey(string.Format(@"Software\Beltaro Sistemas\BeltaroPOS-e", "")))
+                case ProdutosBeltaro.BeltaroPOSe:
+                    using (RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Software\Beltaro Sistemas\BeltaroPOS-e"))
                     {
                         if (key != null)
                             sCodigoFilial = Registry.GetValue(@"HKEY_CURRENT_USER\Software\Beltaro Sistemas\BeltaroPOS-e", "Código da loja", "").ToString();

@@ -14,16 +14,16 @@ namespace FenbeRio.Tests
         }
 
         [Fact]
-        public void CapturaPDV_e_ObtemCodigoFiial_acham_o_PDV_pelo_codigo_da_loja()
+        public void CapturaPDV_e_ObtemCodigoFilial_acham_o_PDV_pelo_codigo_da_loja()
         {
             using (RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Software\Beltaro Sistemas\BeltaroPOS"))
                 key.SetValue("Código da loja", "000123");
 
             Assert.Equal("BeltaroPOS", RegistryUtil.CapturaPDV(ProdutosBeltaro.BeltaroPOS));
-            Assert.Equal("000123", RegistryUtil.ObtemCodigoFiial(ProdutosBeltaro.BeltaroPOS));
+            Assert.Equal("000123", RegistryUtil.ObtemCodigoFilial(ProdutosBeltaro.BeltaroPOS));
 
             Assert.Equal("", RegistryUtil.CapturaPDV(ProdutosBeltaro.BeltaroPOWS));
-            Assert.Equal("", RegistryUtil.ObtemCodigoFiial(ProdutosBeltaro.BeltaroPOWS));
+            Assert.Equal("", RegistryUtil.ObtemCodigoFilial(ProdutosBeltaro.BeltaroPOWS));
         }
     }
 }
