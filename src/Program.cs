@@ -1,4 +1,3 @@
-using FenbeRio;
 using System;
 using System.Windows.Forms;
 

@@ -1,7 +1,6 @@
 using FenbeRio.Model;
 using System;
 using System.Data.SqlClient;
-using System.Text;
 using System.Windows.Forms;
 
 namespace FenbeRio.Util
@@ -33,7 +32,7 @@ namespace FenbeRio.Util
             {
 
                 databaseCombo.Items.Clear();
-                return Tuple.Create<bool, SqlConnection>(false,cnn)  ;
+                return Tuple.Create(false, cnn);
             }
             databaseCombo.Items.Clear();
 
@@ -49,8 +48,7 @@ namespace FenbeRio.Util
                     {
                         while (rdr.Read())
                         {
-                            // An empty trim set removes trailing whitespace.
-                            string str = rdr.GetString(0).TrimEnd(new char[0]);
+                            string str = rdr.GetString(0).TrimEnd();
                             switch (str)
                             {
                                 case "master":
@@ -74,7 +72,7 @@ namespace FenbeRio.Util
                 cnn.Dispose();
                 throw;
             }
-            return Tuple.Create<bool, SqlConnection>(true, cnn); ;
+            return Tuple.Create(true, cnn);
         }
     }
 
