@@ -162,14 +162,14 @@ namespace FenbeRio.Controllers
             // Existence check. SelectUniqueString returns "1" when a matching row exists, null
             // when none does, and "" when the query fails or there is no connection string. Both
             // null and "" lead to the insert path below.
-            string sSQL = SelectUniqueString(_ConnectionStringSQL, "SELECT 1 AS VALOR FROM " + Tabela + strWhere);
+            string sExiste = SelectUniqueString(_ConnectionStringSQL, "SELECT 1 AS VALOR FROM " + Tabela + strWhere);
 
 
 
             // The global table is always updated and never inserted into, so the PARAMETROS row
             // must already exist, for example from a ScriptInsert in ListParameters. If it does
             // not exist, the UPDATE touches zero rows.
-            if (string.IsNullOrEmpty(sSQL) == false || Tabela == "PARAMETROS")
+            if (string.IsNullOrEmpty(sExiste) == false || Tabela == "PARAMETROS")
                 strSQL = "UPDATE " + Tabela + " SET VALOR_ATUAL = '" + SqlText(strValor) + "' " + strWhere;
             else
             {
@@ -203,7 +203,6 @@ namespace FenbeRio.Controllers
             using (SqlConnection conn = new SqlConnection(sqlCon))
             {
                 SqlCommand cmd = conn.CreateCommand();
-                cmd.Connection = conn;
 
                 // If sql is null, CommandText stays empty and ExecuteReader throws. The catch
                 // below turns that into "" and a log entry.
@@ -249,7 +248,7 @@ namespace FenbeRio.Controllers
         /// </summary>
         public bool ExecuteSQL(string sqlCon, string sql)
         {
-            bool b = false;
+            bool retorno = false;
 
             try
             {
@@ -263,17 +262,17 @@ namespace FenbeRio.Controllers
                     cmd.CommandTimeout = 200;
                     cmd.ExecuteNonQuery();
                     conn.Close();
-                    b = true;
+                    retorno = true;
                 }
 
             }
             catch (SqlException e)
             {
                 LogUtil.LogWriter("Erro ao tentar executar a atualização da Licença Beltaro TEF \\n\n Erro: " + e.Message);
-                b = false;
+                retorno = false;
             }
 
-            return b;
+            return retorno;
         }
         /// <summary>
         /// Test connection: opens and immediately disposes a connection. It returns true only if
@@ -281,14 +280,14 @@ namespace FenbeRio.Controllers
         /// </summary>
         public bool Conectar(string connectionString)
         {
-            bool strResult = false;
+            bool retorno = false;
 
             try
             {
                 using (SqlConnection conn = new SqlConnection(connectionString))
                 {
                     conn.Open();
-                    strResult = true;
+                    retorno = true;
                     LogUtil.LogWriter("Conexão com banco de dados realizada com sucesso.");
                 }
             }
@@ -297,7 +296,7 @@ namespace FenbeRio.Controllers
                 LogUtil.LogWriter("Falha na conexão com banco de dados. Erro:" + ex.Message);
             }
 
-            return strResult;
+            return retorno;
         }
         /// <summary>
         /// Returns the parameter definitions for one product: 1 for QR code, 2 for payment link, 3
@@ -1468,7 +1467,6 @@ namespace FenbeRio.Controllers
             using (SqlConnection conn = new SqlConnection(sqlCon))
             {
                 SqlCommand cmd = conn.CreateCommand();
-                cmd.Connection = conn;
 
                 // A null sql leaves CommandText empty, so ExecuteReader throws and the catch below
                 // logs it.
