@@ -36,19 +36,19 @@ namespace FenbeRio.Controllers
             UtilApp app = new UtilApp();
             string _CodEmp = "";
             List<string> Parametros = new List<string>();
-            int contrador = 0;
+            int contador = 0;
 
-            List<string[]> x = fcsv.LerArquivoQrBeltaro();
+            List<string[]> dadosCSV = fcsv.LerArquivoQrBeltaro();
 
-            if (x.Count() > 0)
+            if (dadosCSV.Count() > 0)
             {
-                foreach (var item in x)
+                foreach (var item in dadosCSV)
                 {
                     // The counter is incremented before the check, so the first pass sees 1 and
-                    // row 0 is never processed, and the pass that reaches x.Count() ends the loop
-                    // before indexing past the end.
-                    contrador++;
-                    if (x.Count() == contrador)
+                    // row 0 is never processed, and the pass that reaches dadosCSV.Count() ends the
+                    // loop before indexing past the end.
+                    contador++;
+                    if (dadosCSV.Count() == contador)
                         break;
 
                     #region Config. Beltaro ERP
@@ -58,34 +58,34 @@ namespace FenbeRio.Controllers
                     }
 
                     //Código da Filial
-                    var filiasList = app.ObterCodigoFilial(x[contrador][0], connectionString, _CodEmp);
+                    var filiais = app.ObterCodigoFilial(dadosCSV[contador][0], connectionString, _CodEmp);
 
-                    if (filiasList.Count == 0)
+                    if (filiais.Count == 0)
                         continue;
                     #endregion
 
-                    foreach (var CodFil in filiasList)
+                    foreach (var CodFil in filiais)
                     {
                         // From here _CodEmp holds the branch code, which is what the terminal
                         // lookup and the output use.
                         _CodEmp = CodFil;
 
                         //código empresa 
-                        List<string> TerminalsCNPJ = app.ObterTerminaisLoja(_CodEmp, connectionString);
-                        for (int i = 0; i <= TerminalsCNPJ.Count() - 1; i++)
+                        List<string> terminaisLoja = app.ObterTerminaisLoja(_CodEmp, connectionString);
+                        for (int i = 0; i <= terminaisLoja.Count() - 1; i++)
                         {
                             // An empty column 1 selects every terminal of the branch. Example:
                             // branch 001, row [12345, "", QR] and terminals T1 and T2 give
                             // 001-12345-T1-QR and 001-12345-T2-QR.
-                            if (string.IsNullOrEmpty(x[contrador][1]))
+                            if (string.IsNullOrEmpty(dadosCSV[contador][1]))
                             {
-                                Parametros.Add(_CodEmp + "-" + x[contrador][0] + "-" + TerminalsCNPJ[i] + "-" + x[contrador][2]);
+                                Parametros.Add(_CodEmp + "-" + dadosCSV[contador][0] + "-" + terminaisLoja[i] + "-" + dadosCSV[contador][2]);
                             }
                             else
                             {
                                 // Otherwise only terminals whose value contains column 1 are kept.
-                                if (TerminalsCNPJ[i].Contains(x[contrador][1]))
-                                    Parametros.Add(_CodEmp + "-" + x[contrador][0] + "-" + x[contrador][1] + "-" + x[contrador][2]);
+                                if (terminaisLoja[i].Contains(dadosCSV[contador][1]))
+                                    Parametros.Add(_CodEmp + "-" + dadosCSV[contador][0] + "-" + dadosCSV[contador][1] + "-" + dadosCSV[contador][2]);
                             }
                         }
                     }
@@ -111,11 +111,11 @@ namespace FenbeRio.Controllers
             string _CodEmp = "";
             string _CodFilial = "";
             string sqlCmd = "";
-            List<string> codafilial = new List<string>();
-            List<string> TerminalsCNPJ = new List<string>();
+            List<string> codigosFilial = new List<string>();
+            List<string> terminaisLoja = new List<string>();
 
             bool bAcao = false;
-            int contrador = 0;
+            int contador = 0;
 
             try
             {
@@ -124,22 +124,21 @@ namespace FenbeRio.Controllers
                 UtilApp app = new UtilApp();
                 FileCSV fcsv = new FileCSV();
                 connBanco._ConnectionStringSQL = connectionString;
-                List<ListaParametros> listParameters = new List<ListaParametros>();
                 // Loads parameter definitions, each with its CSV column, terminal flag, insert
                 // script and default value; 1 is the key passed to ListParameters.
-                listParameters = connBanco.ListParameters(1);
+                List<ListaParametros> listParameters = connBanco.ListParameters(1);
                 #endregion
 
                 #region Config. Beltaro ERP
-                List<string[]> x = fcsv.LerArquivoQrBeltaro();
+                List<string[]> dadosCSV = fcsv.LerArquivoQrBeltaro();
                 #endregion
 
-                if (x.Count() > 0)
+                if (dadosCSV.Count() > 0)
                 {
-                    foreach (var item in x)
+                    foreach (var item in dadosCSV)
                     {
-                        contrador++;
-                        if (x.Count() == contrador)
+                        contador++;
+                        if (dadosCSV.Count() == contador)
                             break;
 
                         #region Config. Beltaro ERP
@@ -148,18 +147,18 @@ namespace FenbeRio.Controllers
                             _CodEmp = RegistryUtil.LerRegistro("Código da loja", appName);
                         }
                         //Código da Filial
-                        codafilial = app.ObterCodigoFilial(x[contrador][0], connectionString, _CodEmp);
+                        codigosFilial = app.ObterCodigoFilial(dadosCSV[contador][0], connectionString, _CodEmp);
 
                         //código terminais
-                        TerminalsCNPJ = app.ObterTerminaisLoja(_CodEmp, connectionString);
+                        terminaisLoja = app.ObterTerminaisLoja(_CodEmp, connectionString);
                         #endregion
 
                         // A row whose code resolves to no branch is skipped without failing the
                         // run.
-                        if (codafilial.Count == 0)
+                        if (codigosFilial.Count == 0)
                             continue;
 
-                        foreach (string CodFil in codafilial)
+                        foreach (string CodFil in codigosFilial)
                         {
                             _CodFilial = CodFil;
                             // Columns 1 to 7 are visited in order, so the definitions for one
@@ -171,8 +170,7 @@ namespace FenbeRio.Controllers
                                 foreach (ListaParametros config in listParametersFiltered)
                                 {
                                     #region Cria as configurações caso inexistente
-                                    sqlCmd = "";
-                                    sqlCmd = connBanco.GetStrSQLParameter(appName, _CodFilial, config.Terminal ? x[contrador][1] : "", config.Parametro);
+                                    sqlCmd = connBanco.GetStrSQLParameter(appName, _CodFilial, config.Terminal ? dadosCSV[contador][1] : "", config.Parametro);
 
                                     DataTable dtTable = connBanco.SelectQuery(connectionString, sqlCmd);
                                     // Inserts only when the lookup finds no row, so rerunning does
@@ -192,12 +190,12 @@ namespace FenbeRio.Controllers
                                     if (config.Terminal)
                                     {
                                         // Only columns 1 and 2 carry CSV values. Example: i = 2
-                                        // writes x[row][2], and i = 5 writes ValorPadrao.
-                                        sqlCmd = connBanco.SetStrSQLParameter(config.Parametro, appName, _CodFilial, x[contrador][1], i <= 2 ? x[contrador][i] : config.ValorPadrao);
+                                        // writes dadosCSV[row][2], and i = 5 writes ValorPadrao.
+                                        sqlCmd = connBanco.SetStrSQLParameter(config.Parametro, appName, _CodFilial, dadosCSV[contador][1], i <= 2 ? dadosCSV[contador][i] : config.ValorPadrao);
                                     }
                                     else
                                     {
-                                        sqlCmd = connBanco.SetStrSQLParameter(config.Parametro, appName, _CodFilial, "", i <= 2 ? x[contrador][i] : config.ValorPadrao);
+                                        sqlCmd = connBanco.SetStrSQLParameter(config.Parametro, appName, _CodFilial, "", i <= 2 ? dadosCSV[contador][i] : config.ValorPadrao);
                                     }
 
                                     if (!connBanco.ExecuteSQL(connectionString, sqlCmd))
