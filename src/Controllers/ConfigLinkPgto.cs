@@ -1,4 +1,3 @@
-using FenbeRio.Controllers;
 using FenbeRio.Model;
 using FenbeRio.Util;
 using System;
@@ -24,7 +23,7 @@ namespace FenbeRio.Controllers
             bool retorno = false;
             string _codigoFilial = "";
             string sqlSelect = "";
-            Util.LogUtil.LogWriter("Iniciando a configuração do Link de Pagamento!");
+            LogUtil.LogWriter("Iniciando a configuração do Link de Pagamento!");
             string codigoFilial_Retorno = string.Empty;
             List<string> filiaisAtivadas = new List<string>();
             ConnectionDB connectionDb = new ConnectionDB();
@@ -72,7 +71,6 @@ namespace FenbeRio.Controllers
                                     var parametrosLista = listaParametros.Where(x => x.ExcelColumn == j);
                                     foreach (var param in parametrosLista)
                                     {
-                                        sqlSelect = "";
                                         sqlSelect = connectionDb.GetStrSQLParameter(appName, codigoFilial_Retorno, "", param.Parametro);
                                         var data_config = connectionDb.SelectQuery(_connectionString, sqlSelect);
                                         if (data_config.Rows.Count == 0)
@@ -80,7 +78,7 @@ namespace FenbeRio.Controllers
                                             if (!connectionDb.ExecuteSQL(_connectionString, param.ScriptInsert))
                                             {
                                                 //Não foi possivel inserir parametro
-                                                Util.LogUtil.LogWriter("Falha na criação do parametro " + param.Parametro); //Erro na query
+                                                LogUtil.LogWriter("Falha na criação do parametro " + param.Parametro); //Erro na query
                                                 return retorno;
                                             }
                                         }
@@ -92,7 +90,7 @@ namespace FenbeRio.Controllers
                                         sqlSelect = connectionDb.SetStrSQLParameter(param.Parametro, appName, codigoFilial_Retorno, "", j <= 10 ? dadosCSV[iLinha][j] : param.ValorPadrao);
                                         if (!connectionDb.ExecuteSQL(_connectionString, sqlSelect))
                                         {
-                                            Util.LogUtil.LogWriter("Falha na atualização do parametro " + param.Parametro); //Erro na query
+                                            LogUtil.LogWriter("Falha na atualização do parametro " + param.Parametro); //Erro na query
                                             return retorno;
                                         }
 
@@ -102,7 +100,7 @@ namespace FenbeRio.Controllers
                         }
                     }
                     retorno = true;
-                    Util.LogUtil.LogWriter("Sucesso na configuração do Link de Pagamento!");
+                    LogUtil.LogWriter("Sucesso na configuração do Link de Pagamento!");
 
 
                     SendMailTest(dadosCSV, _connectionString);
@@ -113,7 +111,7 @@ namespace FenbeRio.Controllers
             }
             catch (Exception e)
             {
-                Util.LogUtil.LogWriter("Falha na configuração do Link de Pagamento! Erro: " + e.Message);
+                LogUtil.LogWriter("Falha na configuração do Link de Pagamento! Erro: " + e.Message);
                 return retorno;
             }
             return retorno;
@@ -203,7 +201,7 @@ namespace FenbeRio.Controllers
                     // returns true.
                     int _porta = Convert.ToInt16(dadosCsv[iLine][4]);
                     // Authentication is on only for the exact text ".T.".
-                    bool _autentica = (dadosCsv[iLine][3]==".T."?true:false);
+                    bool _autentica = dadosCsv[iLine][3] == ".T.";
                     string retornoEmail = sendMail.EnviarEmail(dadosCsv[iLine][5],_porta,_autentica, dadosCsv[iLine][1], dadosCsv[iLine][2], EmailTest, "Teste - Link de Pagamento", "Este é um e-mail teste para configuração do Link Pgto");
                     if(retornoEmail == "OK")
                     {
