@@ -18,36 +18,36 @@ namespace FenbeRio.Controllers
     {
         public  List<string[]> LerArquivoQrBeltaro()
         {
-            List<string[]> x = new List<string[]>();
+            List<string[]> linhas = new List<string[]>();
 
             // The folder is the assembly path cut at its last directory separator, and only its top level is
             // searched.
-            var excelSheets = Directory.GetFiles(System.Reflection.Assembly.GetExecutingAssembly().Location.Substring(0, System.Reflection.Assembly.GetExecutingAssembly().Location.LastIndexOf(System.IO.Path.DirectorySeparatorChar)), "*.*", SearchOption.TopDirectoryOnly);
+            var arquivos = Directory.GetFiles(System.Reflection.Assembly.GetExecutingAssembly().Location.Substring(0, System.Reflection.Assembly.GetExecutingAssembly().Location.LastIndexOf(System.IO.Path.DirectorySeparatorChar)), "*.*", SearchOption.TopDirectoryOnly);
             // Only the casings .csv, .Csv and .CSV match, and at most one file is ever read.
-            var newsestExcel = from e in excelSheets where e.Contains("QRLINX") && (e.EndsWith(".csv") || e.EndsWith(".Csv") || e.EndsWith(".CSV")) orderby e select e;
+            var arquivosCSV = from e in arquivos where e.Contains("QRLINX") && (e.EndsWith(".csv") || e.EndsWith(".Csv") || e.EndsWith(".CSV")) orderby e select e;
 
-            if (!newsestExcel.Any())
+            if (!arquivosCSV.Any())
             {
                 LogUtil.LogWriter("QRLINX - Não foi encontrado arquivo de configuração.");
-                return x;
+                return linhas;
             }
 
             // Two matching files are refused rather than picking one, so the stored settings never
             // depend on which file sorts first.
-            if (newsestExcel.Count() > 1)
+            if (arquivosCSV.Count() > 1)
             {
                 LogUtil.LogWriter("QRLINX - Foi encontrado mais de um arquivo de configuração.");
-                return x;
+                return linhas;
             }
 
-            foreach (var excelFile in newsestExcel)
+            foreach (var arquivoCSV in arquivosCSV)
             {
                 // Example: the line "0001;;ABC" becomes ["0001", "", "ABC"]; there is no quoting,
                 // so any semicolon starts a new column.
-                x = File.ReadAllLines(excelFile).Select(a => a.Split(';')).ToList();
+                linhas = File.ReadAllLines(arquivoCSV).Select(a => a.Split(';')).ToList();
             }
 
-            return x;
+            return linhas;
         }
 
         /// <summary>
@@ -55,29 +55,29 @@ namespace FenbeRio.Controllers
         /// </summary>
         public List<string[]> LerArquivoLinkPagamento()
         {
-            List<string[]> x = new List<string[]>();
+            List<string[]> linhas = new List<string[]>();
 
-            var excelSheets = Directory.GetFiles(System.Reflection.Assembly.GetExecutingAssembly().Location.Substring(0, System.Reflection.Assembly.GetExecutingAssembly().Location.LastIndexOf(System.IO.Path.DirectorySeparatorChar)), "*.*", SearchOption.TopDirectoryOnly);
-            var newsestExcel = from e in excelSheets where e.Contains("LINKPAGAMENTO") && (e.EndsWith(".csv") || e.EndsWith(".Csv") || e.EndsWith(".CSV")) orderby e select e;
+            var arquivos = Directory.GetFiles(System.Reflection.Assembly.GetExecutingAssembly().Location.Substring(0, System.Reflection.Assembly.GetExecutingAssembly().Location.LastIndexOf(System.IO.Path.DirectorySeparatorChar)), "*.*", SearchOption.TopDirectoryOnly);
+            var arquivosCSV = from e in arquivos where e.Contains("LINKPAGAMENTO") && (e.EndsWith(".csv") || e.EndsWith(".Csv") || e.EndsWith(".CSV")) orderby e select e;
 
-            if (!newsestExcel.Any())
+            if (!arquivosCSV.Any())
             {
                 LogUtil.LogWriter("LinkPagamento - Não foi encontrado arquivo de configuração.");
-                return x;
+                return linhas;
             }
 
-            if (newsestExcel.Count() > 1)
+            if (arquivosCSV.Count() > 1)
             {
                 LogUtil.LogWriter("LinkPagamento - Foi encontrado mais de um arquivo de configuração.");
-                return x;
+                return linhas;
             }
 
-            foreach (var excelFile in newsestExcel)
+            foreach (var arquivoCSV in arquivosCSV)
             {
-                x = File.ReadAllLines(excelFile).Select(a => a.Split(';')).ToList();
+                linhas = File.ReadAllLines(arquivoCSV).Select(a => a.Split(';')).ToList();
             }
 
-            return x;
+            return linhas;
         }
 
         /// <summary>
@@ -86,29 +86,29 @@ namespace FenbeRio.Controllers
         /// </summary>
         public List<string[]> LerArquivoDTef()
         {
-            List<string[]> x = new List<string[]>();
+            List<string[]> linhas = new List<string[]>();
 
-            var excelSheets = Directory.GetFiles(System.Reflection.Assembly.GetExecutingAssembly().Location.Substring(0, System.Reflection.Assembly.GetExecutingAssembly().Location.LastIndexOf(System.IO.Path.DirectorySeparatorChar)), "*.*", SearchOption.TopDirectoryOnly);
-            var newsestExcel = from e in excelSheets where e.Contains("DTEF") && (e.EndsWith(".csv") || e.EndsWith(".Csv") || e.EndsWith(".CSV")) orderby e select e;
+            var arquivos = Directory.GetFiles(System.Reflection.Assembly.GetExecutingAssembly().Location.Substring(0, System.Reflection.Assembly.GetExecutingAssembly().Location.LastIndexOf(System.IO.Path.DirectorySeparatorChar)), "*.*", SearchOption.TopDirectoryOnly);
+            var arquivosCSV = from e in arquivos where e.Contains("DTEF") && (e.EndsWith(".csv") || e.EndsWith(".Csv") || e.EndsWith(".CSV")) orderby e select e;
 
-            if (!newsestExcel.Any())
+            if (!arquivosCSV.Any())
             {
                 LogUtil.LogWriter("DTEF - Não foi encontrado arquivo de configuração.");
-                return x;
+                return linhas;
             }
 
-            if (newsestExcel.Count() > 1)
+            if (arquivosCSV.Count() > 1)
             {
                 LogUtil.LogWriter("DTEF - Foi encontrado mais de um arquivo de configuração.");
-                return x;
+                return linhas;
             }
 
-            foreach (var excelFile in newsestExcel)
+            foreach (var arquivoCSV in arquivosCSV)
             {
-                x = File.ReadAllLines(excelFile).Select(a => a.Split(';')).ToList();
+                linhas = File.ReadAllLines(arquivoCSV).Select(a => a.Split(';')).ToList();
             }
 
-            return x;
+            return linhas;
         }
     }
 }
