@@ -8,7 +8,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using FenbeRio.Model;
 using System.IO;
 using FenbeRio.Util;
 

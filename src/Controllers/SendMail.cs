@@ -3,9 +3,6 @@
  * otherwise the exception message, so no error reaches the caller.
  */
 using System;
-using System.Data.SqlTypes;
-using FenbeRio.Model;
-using FenbeRio.Util;
 
 namespace FenbeRio.Controllers
 {
